@@ -1,5 +1,5 @@
 // The start: does Unity's part and no more. It builds the scene's objects, runs frames,
-// and turns typed lines into button presses and touches.
+// and turns typed lines into button presses, touches and a crash.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -14,11 +14,13 @@ for (string line; (line = Console.ReadLine()) != null;)
 
 public class Scene
 {
-	public GameObject runner = new GameObject();
+	public GameObject runner = new();
 
 	public start start;
 
 	public gesturedetection2 gesture;
+
+	public Collider obstacle = new GameObject().AddComponent<Collider>();
 
 	// Builds what the game's scene holds, anew, then runs one frame.
 	public static Scene Load()
@@ -28,6 +30,7 @@ public class Scene
 		var start = scene.start = scene.runner.AddComponent<start>();
 		var gesture = scene.gesture = scene.runner.AddComponent<gesturedetection2>();
 		scene.runner.AddComponent<AudioSource>();
+		scene.runner.AddComponent<crash>();
 		foreach (var field in typeof(start).GetFields())
 		{
 			if (field.FieldType == typeof(GameObject))
@@ -67,12 +70,12 @@ public class Scene
 		}
 	}
 
-	// One finger: down at a point, then 100 pixels that way, then lifted.
+	// One finger: down at the corner, moved by x and y, then lifted.
 	public static void Swipe(float x, float y)
 	{
-		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2 { x = 200f, y = 400f } } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
 		Frame();
-		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2 { x = 200f + x, y = 400f + y } } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2 { x = x, y = y } } };
 		Frame();
 		Input.touches = new Touch[0];
 		Wait(0.1f);
@@ -90,9 +93,10 @@ public class Scene
 			case "pause": start.pausef(); break;
 			case "play": start.playf(); break;
 			case "rate": start.rate(); break;
+			case "crash": Array.ForEach(PlayerLoop.components.Where(script => script.gameObject == runner).ToArray(), script => PlayerLoop.Send(script, "OnTriggerEnter", obstacle)); break;
 			case "swipe" when way >= 0: Swipe(new[] { 0f, 0f, -100f, 100f }[way], new[] { 100f, -100f, 0f, 0f }[way]); break;
 			case "wait" when float.TryParse(words[1], out var seconds): Wait(seconds); break;
-			default: Console.WriteLine("commands: tap, home, pause, play, rate, swipe up|down|left|right, wait SECONDS"); break;
+			default: Console.WriteLine("commands: tap, home, pause, play, rate, crash, swipe up|down|left|right, wait SECONDS"); break;
 		}
 		Frame();
 	}

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, the host that runs the scripts: only the members they call, and the frame loop.
 // There are no animation files here: every clip lasts one second of scaled time divided by its speed,
-// and a clip with none queued after it plays on.
+// and a clip with none queued after it plays on. The speaker and the app store print what they get.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -47,7 +47,7 @@ namespace UnityEngine
 
 		public Transform transform;
 
-		List<Component> components = new List<Component>();
+		List<Component> components = new();
 
 		public GameObject()
 		{
@@ -120,7 +120,7 @@ namespace UnityEngine
 
 		float left;
 
-		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		Dictionary<string, AnimationState> states = new();
 
 		public AnimationState this[string name] => states.TryGetValue(name, out var state) ? state : states[name] = new AnimationState();
 
@@ -150,10 +150,13 @@ namespace UnityEngine
 		public string name;
 	}
 
-	// Stands in for the speaker.
 	public class AudioSource : Component
 	{
 		public void PlayOneShot(AudioClip clip) => Console.WriteLine(clip.name);
+	}
+
+	public class Collider : Component
+	{
 	}
 
 	public enum TouchPhase
@@ -169,7 +172,6 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	// Stands in for the touch screen: the example sets the touches of each frame.
 	public static class Input
 	{
 		public static Touch[] touches = new Touch[0];
@@ -194,16 +196,14 @@ namespace UnityEngine
 		public static void Log(object message) => Console.WriteLine(message);
 	}
 
-	// There is no app store here: the address is printed.
 	public static class Application
 	{
 		public static void OpenURL(string url) => Console.WriteLine(url);
 	}
 
-	// Kept in memory while the program runs.
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, int> values = new Dictionary<string, int>();
+		static Dictionary<string, int> values = new();
 
 		public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var value) ? value : defaultValue;
 
@@ -213,9 +213,9 @@ namespace UnityEngine
 	// The frame loop that Unity runs, and what it hands the scripts' methods, found by name.
 	public static class PlayerLoop
 	{
-		public static List<Component> components = new List<Component>();
+		public static List<Component> components = new();
 
-		static List<(IEnumerator routine, float until)> routines = new List<(IEnumerator, float)>();
+		static List<(IEnumerator routine, float until)> routines = new();
 
 		public static void Send(Component component, string method, params object[] args) => component.GetType().GetMethod(method)?.Invoke(component, args);
 
@@ -253,7 +253,7 @@ namespace UnityEngine
 			}
 		}
 
-		// Loading a scene: the earlier scene's objects leave the loop, and Time and Input start again.
+		// A scene loads: the earlier objects leave the loop, Time and Input start again.
 		public static void Clear()
 		{
 			components.Clear();

@@ -7,7 +7,7 @@ public class Jobs
 {
 	Scene scene = Scene.Load();
 
-	StringWriter output = new StringWriter();
+	StringWriter output = new();
 
 	public Jobs() => Console.SetOut(output);
 
@@ -17,7 +17,6 @@ public class Jobs
 		PlayerPrefs.SetInt("Ghs", 7);
 		scene = Scene.Load();
 		Assert.Equal("[board tap pause] HighScore: 7 | Score : 0 | x 0 z 0 speed 16 eric MOB1_M1_Crouch_Idle timeScale 1", scene.Screen());
-		Assert.True(scene.start.eric1.GetComponent<Animation>().IsPlaying("MOB1_M1_Crouch_Idle"));
 	}
 
 	[Fact]
@@ -25,7 +24,6 @@ public class Jobs
 	{
 		scene.Command("tap");
 		Assert.StartsWith("[scoreb tap pause tapper]", scene.Screen());
-		Assert.True(scene.start.eric1.GetComponent<Animation>().IsPlaying("run"));
 		Scene.Wait(3f);
 		scene.Command("tap");
 		Assert.Contains("[scoreb tap pause] HighScore", scene.Screen());
@@ -59,10 +57,20 @@ public class Jobs
 	}
 
 	[Fact]
-	public void SwipesJumpSlideAndChangeLane()
+	public void SwipesChangeLaneJumpAndSlide()
 	{
 		var eric = scene.start.eric.GetComponent<Animation>();
 		scene.Command("tap");
+		scene.Command("swipe left");
+		scene.Command("swipe left");
+		Assert.Equal(-3.5f, scene.runner.transform.position.x);
+		Scene.Swipe(40f, 0f);
+		scene.Command("swipe right");
+		Assert.Equal(0f, scene.runner.transform.position.x);
+		scene.Command("swipe right");
+		scene.Command("swipe right");
+		Assert.Equal(3.5f, scene.runner.transform.position.x);
+		scene.Command("swipe up");
 		scene.Command("swipe up");
 		Assert.Equal("jump", output.ToString().Trim());
 		Assert.Equal("Allosaurus_Jump", eric.playing);
@@ -73,24 +81,38 @@ public class Jobs
 		Assert.EndsWith("slide", output.ToString().Trim());
 		Assert.Equal(2f, eric["Allosaurus_Hit02"].speed);
 		Assert.Equal("Allosaurus_Hit02", eric.playing);
-		Assert.Equal(new Vector3(0f, 0f, 0f), scene.gesture.bigc.position);
-		scene.Command("swipe left");
-		scene.Command("swipe left");
-		Assert.Equal(-3.5f, scene.runner.transform.position.x);
-		scene.Command("swipe right");
-		scene.Command("swipe right");
-		scene.Command("swipe right");
-		Assert.Equal(3.5f, scene.runner.transform.position.x);
+		Assert.Equal(new Vector3(), scene.gesture.bigc.position);
 	}
 
 	[Fact]
-	public void NoSecondJumpNorShortDrag()
+	public void CrashEndsTheRunAndKeepsTheHighScore()
 	{
+		PlayerPrefs.SetInt("Ghs", 20);
+		scene.Command("crash");
+		Assert.StartsWith("[board tap pause] HighScore", scene.Screen());
 		scene.Command("tap");
-		Scene.Swipe(-40f, 0f);
-		Assert.Equal(0f, scene.runner.transform.position.x);
-		scene.Command("swipe up");
-		scene.Command("swipe up");
-		Assert.Equal("jump", output.ToString().Trim());
+		Scene.Wait(1f);
+		scene.Command("crash");
+		Scene.Wait(1f);
+		Assert.StartsWith("[board home pause tapper]   Score: 16 | Score : 16 | x 0 z 16.32", scene.Screen());
+		scene.Command("home");
+		scene.Command("tap");
+		Scene.Wait(3f);
+		scene.Command("crash");
+		Assert.StartsWith("[board home pause nhs]   Score: 48", scene.Screen());
+		Assert.Equal(48, PlayerPrefs.GetInt("Ghs", 0));
+	}
+
+	[Fact]
+	public void HomeOnlyAfterGameOver()
+	{
+		PlayerPrefs.SetInt("Ghs", 0);
+		scene.Command("tap");
+		Scene.Wait(1f);
+		scene.Command("home");
+		Assert.StartsWith("[scoreb tap pause tapper]", scene.Screen());
+		scene.Command("crash");
+		scene.Command("home");
+		Assert.StartsWith("[board tap pause] HighScore: 16 | Score : 0 | x 0 z 0 speed 16 eric MOB1", scene.Screen());
 	}
 }

@@ -137,6 +137,8 @@ public class start : MonoBehaviour
 				speed++;
 			}
 			transform.Translate(Vector3.forward * Time.deltaTime * speed);
+			hs = (int)transform.position.z;
+			scorev.text = RuntimeServices.op_Addition("Score : ", hs);
 		}
 		else if (pos == 0)
 		{
