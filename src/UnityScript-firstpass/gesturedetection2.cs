@@ -27,7 +27,7 @@ public class gesturedetection2 : MonoBehaviour
 	public Transform bigc;
 
 	[NonSerialized]
-	public static int p;
+	public static int lane;
 
 	public bool moving;
 
@@ -44,12 +44,12 @@ public class gesturedetection2 : MonoBehaviour
 	{
 		if (RuntimeServices.ToBool(right))
 		{
-			p++;
+			lane++;
 			StartCoroutine(jumpObject(transform, transform.position, new Vector3(transform.position.x + 3.5f, transform.position.y, transform.position.z + Time.deltaTime * start.speed), 0.1f));
 		}
 		else
 		{
-			p--;
+			lane--;
 			StartCoroutine(jumpObject(transform, transform.position, new Vector3(transform.position.x - 3.5f, transform.position.y, transform.position.z + Time.deltaTime * start.speed), 0.1f));
 		}
 	}
@@ -76,7 +76,7 @@ public class gesturedetection2 : MonoBehaviour
 	{
 		if (start.npos == 1)
 		{
-			p = 0;
+			lane = 0;
 		}
 		if (Input.touchCount > 0 && start.pos == 1)
 		{
@@ -107,7 +107,7 @@ public class gesturedetection2 : MonoBehaviour
 					eric.GetComponent<Animation>().CrossFade("Allosaurus_Hit02");
 					eric.GetComponent<Animation>().CrossFadeQueued("Allosaurus_Run");
 				}
-				if (p >= 0)
+				if (lane >= 0)
 				{
 					if (Mathf.Abs(touch.position.y - startPos.y) < comfortZoneHorizontalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(touch.position.x - startPos.x) < 0f && !moving)
 					{
@@ -115,7 +115,7 @@ public class gesturedetection2 : MonoBehaviour
 						updateSwipe(false);
 					}
 				}
-				if (p <= 0)
+				if (lane <= 0)
 				{
 					if (Mathf.Abs(touch.position.y - startPos.y) < comfortZoneHorizontalSwipe && swipeDist > minSwipeDistance && Mathf.Sign(touch.position.x - startPos.x) > 0f && !moving)
 					{

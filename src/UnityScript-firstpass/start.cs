@@ -151,7 +151,7 @@ public class start : MonoBehaviour
 				}
 				cam.transform.localPosition = new Vector3(0f, 1.5f, 3f);
 				cam.transform.localRotation = Quaternion.Euler(6f, 180f, 0f);
-				gesturedetection2.p = 0;
+				gesturedetection2.lane = 0;
 				c = 0;
 				hs = 0;
 				npos = 100;
