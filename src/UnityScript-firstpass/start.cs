@@ -45,7 +45,7 @@ public class start : MonoBehaviour
 	public static int cy;
 
 	[NonSerialized]
-	public static int hs;
+	public static int score;
 
 	public Transform eric;
 
@@ -137,8 +137,8 @@ public class start : MonoBehaviour
 				speed++;
 			}
 			transform.Translate(Vector3.forward * Time.deltaTime * speed);
-			hs = (int)transform.position.z;
-			scorev.text = RuntimeServices.op_Addition("Score : ", hs);
+			score = (int)transform.position.z;
+			scorev.text = RuntimeServices.op_Addition("Score : ", score);
 		}
 		else if (pos == 0)
 		{
@@ -153,7 +153,7 @@ public class start : MonoBehaviour
 				cam.transform.localRotation = Quaternion.Euler(6f, 180f, 0f);
 				gesturedetection2.lane = 0;
 				c = 0;
-				hs = 0;
+				score = 0;
 				npos = 100;
 				eric.transform.GetComponent<Rigidbody>().isKinematic = true;
 				eric1.transform.GetComponent<Rigidbody>().isKinematic = true;
@@ -187,11 +187,11 @@ public class start : MonoBehaviour
 			home.gameObject.active = true;
 			scoreb.gameObject.active = false;
 			highscoret.text = "  Score";
-			highscore.text = RuntimeServices.op_Addition(string.Empty, hs);
-			if (PlayerPrefs.GetInt("Ghs", 0) < hs)
+			highscore.text = RuntimeServices.op_Addition(string.Empty, score);
+			if (PlayerPrefs.GetInt("Ghs", 0) < score)
 			{
 				nhs.active = true;
-				PlayerPrefs.SetInt("Ghs", hs);
+				PlayerPrefs.SetInt("Ghs", score);
 			}
 			npos = 98;
 		}
